@@ -361,7 +361,7 @@ namespace LKZ_Rechner
 
         #region Defines for this class
 
-        public enum eErrorTyp
+        public enum eStructTyp
         {
             ALLE = -1,
             SPIELKLASSE,
@@ -394,7 +394,7 @@ namespace LKZ_Rechner
         }
 
         /// <summary>
-        /// Starts at 1 so that KEIN can stay at -1. Its values do not match eErrorTyp.
+        /// Starts at 1 so that KEIN can stay at -1. Its values do not match eStructTyp.
         /// </summary>
         public enum ePK
         {

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using static LKZ_Rechner.CLKZ_Data;
 
 namespace LKZ_Rechner
 {
