@@ -1447,12 +1447,12 @@ namespace LKZ_Rechner
                     {
                         string strTmp2 = "Die gespeicherten Berechnungsdaten für Spieler " + i.ToString() + " sind fehlerhaft!";
                         MessageBox.Show(strTmp2, "Fehler");
-                        _stSpieler[i - 1].Init(i - 1);
+                        _stSpieler[i - 1].Init(i);
                     }
                     else if(strTmp.Length == 0)
                     {
-                        // An empty record resets the first player, not player i.
-                        stSpieler[0].Init(1);
+                        // An empty record resets player i.
+                        _stSpieler[i - 1].Init(i);
                     }
                     else
                     {
@@ -1717,11 +1717,11 @@ namespace LKZ_Rechner
             /* ShowToolTip */
             if (_fShowTooltip)
             {
-                frmLKZ.WritePrivateProfileString(strSection, "TabTooltip", "1", m_strIniFile);
+                frmLKZ.WritePrivateProfileString("LKZ", "TabTooltip", "1", m_strIniFile);
             }
             else
             {
-                frmLKZ.WritePrivateProfileString(strSection, "TabTooltip", "0", m_strIniFile);
+                frmLKZ.WritePrivateProfileString("LKZ", "TabTooltip", "0", m_strIniFile);
             }
 
             /* DezimalAusgabe */
