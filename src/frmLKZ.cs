@@ -22,6 +22,27 @@ namespace LKZ_Rechner
 		private System.Windows.Forms.Label lblLKZ;
 		private System.Windows.Forms.Button btnBerechnen;
 		public System.Windows.Forms.TabControl tabControl1;
+		private System.Windows.Forms.ContextMenuStrip contextMenuLKZ;
+		internal System.Windows.Forms.ToolStripMenuItem miAutoCalc;
+		internal System.Windows.Forms.ToolStripMenuItem miDezimal;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+		internal System.Windows.Forms.ToolStripMenuItem miSortAufstellung;
+		internal System.Windows.Forms.ToolStripMenuItem miSortLKZ;
+		internal System.Windows.Forms.ToolStripMenuItem miSaveSortorder;
+		internal System.Windows.Forms.ToolStripMenuItem miSaveData;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+		internal System.Windows.Forms.ToolStripMenuItem miOnTop;
+		internal System.Windows.Forms.ToolStripMenuItem miSysTray;
+		internal System.Windows.Forms.ToolStripMenuItem miThickLine;
+		internal System.Windows.Forms.ToolStripMenuItem miTooltip;
+		internal System.Windows.Forms.ToolStripMenuItem miBKColor;
+		internal System.Windows.Forms.ToolStripMenuItem miErrorColor;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
+		internal System.Windows.Forms.ToolStripMenuItem miEinzelspieler;
+		internal System.Windows.Forms.ToolStripMenuItem miSpielerHinzufuegen;
+		internal System.Windows.Forms.ToolStripMenuItem miSpielerEntfernen;
+		private System.Windows.Forms.NotifyIcon notifyIcon1;
+		private System.Windows.Forms.ColorDialog colorDialog1;
 
 		/// <summary>
 		/// The running main window.
@@ -72,8 +93,9 @@ namespace LKZ_Rechner
 			if (File.Exists(lpFileName))
 			{
 				string[] lines = File.ReadAllLines(lpFileName, Encoding.Default);
-				int nLine = FindKey(lines, lpAppName, lpKeyName);
-				if (nLine >= 0 && lines[nLine].Contains("="))
+				int nInsert;
+				int nLine = FindKey(lines, lpAppName, lpKeyName, out nInsert);
+				if (nLine >= 0)
 				{
 					strValue = lines[nLine].Substring(lines[nLine].IndexOf('=') + 1).Trim();
 				}
@@ -99,31 +121,32 @@ namespace LKZ_Rechner
 				lines.AddRange(File.ReadAllLines(lpFileName, Encoding.Default));
 			}
 			string strEntry = lpKeyName + "=" + lpString;
-			int nLine = FindKey(lines.ToArray(), lpAppName, lpKeyName);
-			if (nLine < 0)
-			{
-				lines.Add("[" + lpAppName + "]");
-				lines.Add(strEntry);
-			}
-			else if (lines[nLine].Contains("="))
+			int nInsert;
+			int nLine = FindKey(lines.ToArray(), lpAppName, lpKeyName, out nInsert);
+			if (nLine >= 0)
 			{
 				lines[nLine] = strEntry;
 			}
+			else if (nInsert >= 0)
+			{
+				lines.Insert(nInsert, strEntry);
+			}
 			else
 			{
-				lines.Insert(nLine, strEntry);
+				lines.Add("[" + lpAppName + "]");
+				lines.Add(strEntry);
 			}
 			File.WriteAllLines(lpFileName, lines.ToArray(), Encoding.Default);
 			return true;
 		}
 
 		/// <summary>
-		/// The line of the key in the section; without the key, the line after the section's last
-		/// entry; -1 without the section.
+		/// The line of the key in the section, or -1. nInsert: the line after the section's last
+		/// entry, -1 without the section.
 		/// </summary>
-		static int FindKey(string[] lines, string strSection, string strKey)
+		static int FindKey(string[] lines, string strSection, string strKey, out int nInsert)
 		{
-			int nInsert = -1;
+			nInsert = -1;
 			for (int i = 0; i < lines.Length; i++)
 			{
 				string strLine = lines[i].Trim();
@@ -148,7 +171,7 @@ namespace LKZ_Rechner
 					nInsert = i + 1;
 				}
 			}
-			return nInsert;
+			return -1;
 		}
 
 		/// <summary>
@@ -179,12 +202,13 @@ namespace LKZ_Rechner
 		/// </summary>
 		void LadeAnsicht()
 		{
-			this.mLKZData.GetStandardData();
 			// ResizeSpieler creates only the last new player, so the array changes by one step.
-			for (int i = this.mLKZData.stSpieler.Length + 1; i <= this.mLKZData.nAnzahlSpieler; i++)
+			// GetStandardData looks the current player up among up to 20 players, so they must exist.
+			for (int i = this.mLKZData.stSpieler.Length + 1; i <= 20; i++)
 			{
 				this.mLKZData.ResizeSpieler(i);
 			}
+			this.mLKZData.GetStandardData();
 			for (int i = this.mLKZData.stSpieler.Length - 1; i >= this.mLKZData.nAnzahlSpieler; i--)
 			{
 				this.mLKZData.ResizeSpieler(i);
@@ -346,6 +370,7 @@ namespace LKZ_Rechner
 			else
 			{
 				this.ClearLKZ();
+				this.InvalidateLKZPanel();
 			}
 		}
 
@@ -485,6 +510,172 @@ namespace LKZ_Rechner
 		/// </summary>
 		public void ShowContextMenu(object sender, MouseEventArgs e)
 		{
+			if (e.Button != MouseButtons.Right)
+			{
+				return;
+			}
+			this.miAutoCalc.Checked = this.mLKZData.fAutoCalc;
+			this.miDezimal.Checked = this.mLKZData.fDezAusgabe;
+			this.miSortAufstellung.Checked = (this.mLKZData.SortOrder == CLKZ_Data.eSORTIERUNG.AUFSTELLUNG);
+			this.miSortLKZ.Checked = (this.mLKZData.SortOrder == CLKZ_Data.eSORTIERUNG.LKZ);
+			this.miSaveSortorder.Checked = this.mLKZData.fSaveSortorder;
+			this.miSaveData.Checked = this.mLKZData.fSaveData;
+			this.miOnTop.Checked = this.mLKZData.fOnTop;
+			this.miSysTray.Checked = this.mLKZData.fSysTray;
+			this.miThickLine.Checked = this.mLKZData.fThickLine;
+			this.miTooltip.Checked = this.mLKZData.fShowTooltip;
+			this.miEinzelspieler.Checked = this.mLKZData.fIsEinzelAnzeige;
+			this.miSpielerHinzufuegen.Enabled = (this.mLKZData.fIsEinzelAnzeige == false && this.mLKZData.nAnzahlSpieler < 20);
+			this.miSpielerEntfernen.Enabled = (this.mLKZData.fIsEinzelAnzeige == false && this.mLKZData.nAnzahlSpieler > 6);
+			this.contextMenuLKZ.Show((Control)sender, e.Location);
+		}
+		#endregion
+
+		#region Kontextmenü
+		private void miAutoCalc_Click(object sender, System.EventArgs e)
+		{
+			this.mLKZData.fAutoCalc = !this.mLKZData.fAutoCalc;
+			this.Neuberechnung(true);
+		}
+
+		private void miDezimal_Click(object sender, System.EventArgs e)
+		{
+			this.mLKZData.fDezAusgabe = !this.mLKZData.fDezAusgabe;
+			for (int i = 0; i < this.mLKZData.nAnzahlSpieler; i++)
+			{
+				this.SetTabText(i);
+			}
+			if (this.lblLKZ.Text.Length > 0)
+			{
+				this.WriteLKZ();
+			}
+		}
+
+		private void miSortAufstellung_Click(object sender, System.EventArgs e)
+		{
+			this.mLKZData.SortiereSpieler(CLKZ_Data.eSORTIERUNG.AUFSTELLUNG);
+		}
+
+		private void miSortLKZ_Click(object sender, System.EventArgs e)
+		{
+			this.mLKZData.SortiereSpieler(CLKZ_Data.eSORTIERUNG.LKZ);
+		}
+
+		private void miSaveSortorder_Click(object sender, System.EventArgs e)
+		{
+			this.mLKZData.fSaveSortorder = !this.mLKZData.fSaveSortorder;
+		}
+
+		private void miSaveData_Click(object sender, System.EventArgs e)
+		{
+			this.mLKZData.fSaveData = !this.mLKZData.fSaveData;
+		}
+
+		private void miOnTop_Click(object sender, System.EventArgs e)
+		{
+			this.mLKZData.fOnTop = !this.mLKZData.fOnTop;
+			this.TopMost = this.mLKZData.fOnTop;
+		}
+
+		private void miSysTray_Click(object sender, System.EventArgs e)
+		{
+			this.mLKZData.fSysTray = !this.mLKZData.fSysTray;
+		}
+
+		private void frmLKZ_Resize(object sender, System.EventArgs e)
+		{
+			if (this.WindowState == FormWindowState.Minimized && this.mLKZData.fSysTray == true)
+			{
+				this.Hide();
+				this.notifyIcon1.Icon = this.Icon;
+				this.notifyIcon1.Visible = true;
+			}
+		}
+
+		private void notifyIcon1_DoubleClick(object sender, System.EventArgs e)
+		{
+			this.Show();
+			this.WindowState = FormWindowState.Normal;
+			this.notifyIcon1.Visible = false;
+		}
+
+		private void miThickLine_Click(object sender, System.EventArgs e)
+		{
+			this.mLKZData.fThickLine = !this.mLKZData.fThickLine;
+			this.InvalidateLKZPanel();
+		}
+
+		private void miTooltip_Click(object sender, System.EventArgs e)
+		{
+			this.mLKZData.fShowTooltip = !this.mLKZData.fShowTooltip;
+			this.tabControl1.ShowToolTips = this.mLKZData.fShowTooltip;
+		}
+
+		private void miBKColor_Click(object sender, System.EventArgs e)
+		{
+			this.colorDialog1.Color = this.mLKZData.BKColor;
+			if (this.colorDialog1.ShowDialog(this) == DialogResult.OK)
+			{
+				this.mLKZData.BKColor = this.colorDialog1.Color;
+				// The active field takes the new colour at once, the others when they are entered.
+				Control ctrl = this.GetActiveTabDialog().ActiveControl;
+				if (ctrl != null && ctrl.ContainsFocus == true)
+				{
+					ctrl.BackColor = this.mLKZData.BKColor;
+				}
+			}
+		}
+
+		private void miErrorColor_Click(object sender, System.EventArgs e)
+		{
+			this.colorDialog1.Color = this.mLKZData.ErrorColor;
+			if (this.colorDialog1.ShowDialog(this) == DialogResult.OK)
+			{
+				this.mLKZData.ErrorColor = this.colorDialog1.Color;
+				this.InvalidateLKZPanel();
+			}
+		}
+
+		/// <summary>
+		/// Saves the current view, switches and loads the other view as the start does.
+		/// </summary>
+		private void miEinzelspieler_Click(object sender, System.EventArgs e)
+		{
+			this.mLKZData.SaveStandardData();
+			this.mLKZData.SaveLKZData();
+			this.mLKZData.SetEinzelAnzeige(!this.mLKZData.IsEinzelAnzeige());
+			this.LadeAnsicht();
+		}
+
+		private void miSpielerHinzufuegen_Click(object sender, System.EventArgs e)
+		{
+			if (this.mLKZData.IsEinzelAnzeige() == true || this.mLKZData.nAnzahlSpieler >= 20)
+			{
+				return;
+			}
+			this.mLKZData.nAnzahlSpieler++;
+			this.mLKZData.ResizeSpieler(this.mLKZData.nAnzahlSpieler);
+			this.mLKZData.LKZBerechnenAlleSpieler();
+			this.BuildTabs();
+			this.mLKZData.SortiereSpieler(this.mLKZData.SortOrder);
+		}
+
+		/// <summary>
+		/// Removes the last player of the line-up.
+		/// </summary>
+		private void miSpielerEntfernen_Click(object sender, System.EventArgs e)
+		{
+			if (this.mLKZData.IsEinzelAnzeige() == true || this.mLKZData.nAnzahlSpieler <= 6)
+			{
+				return;
+			}
+			// ResizeSpieler drops the last players of the array, so it must be in line-up order.
+			CLKZ_Data.eSORTIERUNG SortOrder = this.mLKZData.SortOrder;
+			this.mLKZData.SortiereSpieler(CLKZ_Data.eSORTIERUNG.AUFSTELLUNG);
+			this.mLKZData.nAnzahlSpieler--;
+			this.mLKZData.ResizeSpieler(this.mLKZData.nAnzahlSpieler);
+			this.BuildTabs();
+			this.mLKZData.SortiereSpieler(SortOrder);
 		}
 		#endregion
 
@@ -508,6 +699,28 @@ namespace LKZ_Rechner
 			this.lblLKZ = new System.Windows.Forms.Label();
 			this.btnBerechnen = new System.Windows.Forms.Button();
 			this.tabControl1 = new System.Windows.Forms.TabControl();
+			this.contextMenuLKZ = new System.Windows.Forms.ContextMenuStrip(this.components);
+			this.miAutoCalc = new System.Windows.Forms.ToolStripMenuItem();
+			this.miDezimal = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+			this.miSortAufstellung = new System.Windows.Forms.ToolStripMenuItem();
+			this.miSortLKZ = new System.Windows.Forms.ToolStripMenuItem();
+			this.miSaveSortorder = new System.Windows.Forms.ToolStripMenuItem();
+			this.miSaveData = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+			this.miOnTop = new System.Windows.Forms.ToolStripMenuItem();
+			this.miSysTray = new System.Windows.Forms.ToolStripMenuItem();
+			this.miThickLine = new System.Windows.Forms.ToolStripMenuItem();
+			this.miTooltip = new System.Windows.Forms.ToolStripMenuItem();
+			this.miBKColor = new System.Windows.Forms.ToolStripMenuItem();
+			this.miErrorColor = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+			this.miEinzelspieler = new System.Windows.Forms.ToolStripMenuItem();
+			this.miSpielerHinzufuegen = new System.Windows.Forms.ToolStripMenuItem();
+			this.miSpielerEntfernen = new System.Windows.Forms.ToolStripMenuItem();
+			this.notifyIcon1 = new System.Windows.Forms.NotifyIcon(this.components);
+			this.colorDialog1 = new System.Windows.Forms.ColorDialog();
+			this.contextMenuLKZ.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.udAnzahlMannschaften)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.udAnzahlPunktspiele)).BeginInit();
 			this.gbLKZ.SuspendLayout();
@@ -628,6 +841,136 @@ namespace LKZ_Rechner
 			this.tabControl1.TabIndex = 10;
 			this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
 			// 
+			// contextMenuLKZ
+			// 
+			this.contextMenuLKZ.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.miAutoCalc,
+			this.miDezimal,
+			this.toolStripSeparator1,
+			this.miSortAufstellung,
+			this.miSortLKZ,
+			this.miSaveSortorder,
+			this.miSaveData,
+			this.toolStripSeparator2,
+			this.miOnTop,
+			this.miSysTray,
+			this.miThickLine,
+			this.miTooltip,
+			this.miBKColor,
+			this.miErrorColor,
+			this.toolStripSeparator3,
+			this.miEinzelspieler,
+			this.miSpielerHinzufuegen,
+			this.miSpielerEntfernen});
+			this.contextMenuLKZ.Name = "contextMenuLKZ";
+			// 
+			// miAutoCalc
+			// 
+			this.miAutoCalc.Name = "miAutoCalc";
+			this.miAutoCalc.Text = "Automatisch berechnen";
+			this.miAutoCalc.Click += new System.EventHandler(this.miAutoCalc_Click);
+			// 
+			// miDezimal
+			// 
+			this.miDezimal.Name = "miDezimal";
+			this.miDezimal.Text = "Dezimalausgabe";
+			this.miDezimal.Click += new System.EventHandler(this.miDezimal_Click);
+			// 
+			// toolStripSeparator1
+			// 
+			this.toolStripSeparator1.Name = "toolStripSeparator1";
+			// 
+			// miSortAufstellung
+			// 
+			this.miSortAufstellung.Name = "miSortAufstellung";
+			this.miSortAufstellung.Text = "Sortieren nach Aufstellung";
+			this.miSortAufstellung.Click += new System.EventHandler(this.miSortAufstellung_Click);
+			// 
+			// miSortLKZ
+			// 
+			this.miSortLKZ.Name = "miSortLKZ";
+			this.miSortLKZ.Text = "Sortieren nach LKZ";
+			this.miSortLKZ.Click += new System.EventHandler(this.miSortLKZ_Click);
+			// 
+			// miSaveSortorder
+			// 
+			this.miSaveSortorder.Name = "miSaveSortorder";
+			this.miSaveSortorder.Text = "Sortierung speichern";
+			this.miSaveSortorder.Click += new System.EventHandler(this.miSaveSortorder_Click);
+			// 
+			// miSaveData
+			// 
+			this.miSaveData.Name = "miSaveData";
+			this.miSaveData.Text = "Daten speichern";
+			this.miSaveData.Click += new System.EventHandler(this.miSaveData_Click);
+			// 
+			// toolStripSeparator2
+			// 
+			this.toolStripSeparator2.Name = "toolStripSeparator2";
+			// 
+			// miOnTop
+			// 
+			this.miOnTop.Name = "miOnTop";
+			this.miOnTop.Text = "Immer im Vordergrund";
+			this.miOnTop.Click += new System.EventHandler(this.miOnTop_Click);
+			// 
+			// miSysTray
+			// 
+			this.miSysTray.Name = "miSysTray";
+			this.miSysTray.Text = "Im Infobereich";
+			this.miSysTray.Click += new System.EventHandler(this.miSysTray_Click);
+			// 
+			// miThickLine
+			// 
+			this.miThickLine.Name = "miThickLine";
+			this.miThickLine.Text = "Dicke Fehlerrahmen";
+			this.miThickLine.Click += new System.EventHandler(this.miThickLine_Click);
+			// 
+			// miTooltip
+			// 
+			this.miTooltip.Name = "miTooltip";
+			this.miTooltip.Text = "Tooltips auf den Reitern";
+			this.miTooltip.Click += new System.EventHandler(this.miTooltip_Click);
+			// 
+			// miBKColor
+			// 
+			this.miBKColor.Name = "miBKColor";
+			this.miBKColor.Text = "Hintergrundfarbe…";
+			this.miBKColor.Click += new System.EventHandler(this.miBKColor_Click);
+			// 
+			// miErrorColor
+			// 
+			this.miErrorColor.Name = "miErrorColor";
+			this.miErrorColor.Text = "Fehlerfarbe…";
+			this.miErrorColor.Click += new System.EventHandler(this.miErrorColor_Click);
+			// 
+			// toolStripSeparator3
+			// 
+			this.toolStripSeparator3.Name = "toolStripSeparator3";
+			// 
+			// miEinzelspieler
+			// 
+			this.miEinzelspieler.Name = "miEinzelspieler";
+			this.miEinzelspieler.Text = "Einzelspieler";
+			this.miEinzelspieler.Click += new System.EventHandler(this.miEinzelspieler_Click);
+			// 
+			// miSpielerHinzufuegen
+			// 
+			this.miSpielerHinzufuegen.Name = "miSpielerHinzufuegen";
+			this.miSpielerHinzufuegen.Text = "Spieler hinzufügen";
+			this.miSpielerHinzufuegen.Click += new System.EventHandler(this.miSpielerHinzufuegen_Click);
+			// 
+			// miSpielerEntfernen
+			// 
+			this.miSpielerEntfernen.Name = "miSpielerEntfernen";
+			this.miSpielerEntfernen.Text = "Spieler entfernen";
+			this.miSpielerEntfernen.Click += new System.EventHandler(this.miSpielerEntfernen_Click);
+			// 
+			// notifyIcon1
+			// 
+			this.notifyIcon1.Text = "LKZ-Rechner";
+			this.notifyIcon1.DoubleClick += new System.EventHandler(this.notifyIcon1_DoubleClick);
+			// 
 			// frmLKZ
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -651,10 +994,12 @@ namespace LKZ_Rechner
 			this.Load += new System.EventHandler(this.frmLKZ_Load);
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmLKZ_FormClosing);
 			this.Paint += new System.Windows.Forms.PaintEventHandler(this.frmLKZ_Paint);
+			this.Resize += new System.EventHandler(this.frmLKZ_Resize);
 			this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ShowContextMenu);
 			((System.ComponentModel.ISupportInitialize)(this.udAnzahlMannschaften)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.udAnzahlPunktspiele)).EndInit();
 			this.gbLKZ.ResumeLayout(false);
+			this.contextMenuLKZ.ResumeLayout(false);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
