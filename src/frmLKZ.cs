@@ -303,11 +303,10 @@ namespace LKZ_Rechner
 		void ShowAktSpieler()
 		{
 			int nIndex = this.mLKZData.nAktSpielerIndex;
-			bool fUpdate = this.m_fUpdate;
 			this.m_fUpdate = true;
 			this.udAnzahlPunktspiele.Value = this.mLKZData.stSpieler[nIndex].nAnzahlPunktspiele;
 			this.txtSpielerName.Text = this.mLKZData.stSpieler[nIndex].strSpielerName;
-			this.m_fUpdate = fUpdate;
+			this.m_fUpdate = false;
 			if (this.IsAutoCalc() == true)
 			{
 				this.WriteLKZ();
