@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -50,6 +51,30 @@ namespace LKZ_Rechner.Tests
 			}
 		}
 
+		/// <summary>
+		/// Clicks into the edit box of a field of the current tab and types the text key by key:
+		/// each character in place of the selection, then the key released there. '\b' empties the
+		/// selection; '\t' is the Tab key that brought the focus, released in the box.
+		/// </summary>
+		static void Tippen(frmLKZ frm, string strName, string strText)
+		{
+			TextBox edit = (TextBox)Find<NumericUpDown>(frm.GetActiveTabDialog(), strName).Controls[1];
+			BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+			typeof(Control).GetMethod("OnClick", flags).Invoke(edit, new object[] { EventArgs.Empty });
+			foreach (char c in strText)
+			{
+				if (c == '\b')
+				{
+					edit.SelectedText = "";
+				}
+				else if (c != '\t')
+				{
+					edit.SelectedText = c.ToString();
+				}
+				typeof(Control).GetMethod("OnKeyUp", flags).Invoke(edit, new object[] { new KeyEventArgs((Keys)c) });
+			}
+		}
+
 		static void Spielsituation(frmLKZ frm, int nMannschaften, int nPunktspiele)
 		{
 			Find<NumericUpDown>(frm, "udAnzahlMannschaften").Value = nMannschaften;
@@ -70,6 +95,26 @@ namespace LKZ_Rechner.Tests
 
 				frm.miDezimal.PerformClick();
 				Assert.Equal(246.467.ToString(), Find<Label>(frm, "lblLKZ").Text);
+			}
+		}
+
+		[Fact]
+		public void TypedGames_ReachThePlayer()
+		{
+			using (frmLKZ frm = Open())
+			{
+				Spielsituation(frm, 12, 10);
+				Tippen(frm, "UpDownSpieleGewonnenPK1", "12");
+				Tippen(frm, "UpDownSpieleVerlorenPK1", "8");
+
+				Assert.Equal(12, frm.mLKZData.stSpieler[0].nPK1G);
+				Assert.Equal(8, frm.mLKZData.stSpieler[0].nPK1V);
+				Find<Button>(frm, "btnBerechnen").PerformClick();
+				Assert.Equal("254", Find<Label>(frm, "lblLKZ").Text);
+
+				// A field holding 0, entered by Tab and emptied, stays empty: the next digit stands alone.
+				Tippen(frm, "UpDownSpieleGewonnenPK2", "\t\b7");
+				Assert.Equal(7, frm.mLKZData.stSpieler[0].nPK2G);
 			}
 		}
 
