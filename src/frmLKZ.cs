@@ -431,11 +431,13 @@ namespace LKZ_Rechner
 		}
 
 		/// <summary>
-		/// Repaints the window and the tabs, which draw their frames in auto-calc mode.
+		/// Repaints the window and the current tab, which draw their frames in auto-calc mode.
+		/// Under Mono the window's Invalidate(true) does not reach the TabDialog in the TabPage.
 		/// </summary>
 		public void InvalidateLKZPanel()
 		{
 			this.Invalidate(true);
+			this.GetActiveTabDialog().Invalidate();
 		}
 
 		private void frmLKZ_Paint(object sender, System.Windows.Forms.PaintEventArgs e)

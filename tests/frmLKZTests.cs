@@ -119,6 +119,22 @@ namespace LKZ_Rechner.Tests
 		}
 
 		[Fact]
+		public void MatchesChanged_RepaintsTheTabsErrorFrames()
+		{
+			using (frmLKZ frm = Open())
+			{
+				frm.miAutoCalc.PerformClick();
+				Application.DoEvents();
+				bool fPainted = false;
+				frm.GetActiveTabDialog().Paint += (sender, e) => fPainted = true;
+
+				Spielsituation(frm, 10, 3);
+				Application.DoEvents();
+				Assert.True(fPainted);
+			}
+		}
+
+		[Fact]
 		public void ArrowButton_CapsThePairAtTwiceTheMatches()
 		{
 			using (frmLKZ frm = Open())
