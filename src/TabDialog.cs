@@ -1068,9 +1068,8 @@ namespace LKZ_Rechner
 			}
 			else
 			{
-				// Outside auto-calc only the error flags of index 0 are refreshed, not those of
-				// the current player.
-				mLKZData.ErrorToStruct(0);
+				// Outside auto-calc only the error flags of the current player are refreshed.
+				mLKZData.ErrorToStruct(mLKZData.nAktSpielerIndex);
 			}
 		}
 
