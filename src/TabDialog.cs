@@ -973,7 +973,7 @@ namespace LKZ_Rechner
 			ePK directionPK = GetActiveControl();
 			char cKeyCode = (char)e.KeyCode;
 
-			if(!(Char.IsNumber(cKeyCode) || e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back))
+			if(!(Char.IsNumber(cKeyCode) || (e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9) || e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back))
 			{
 				return;
 			}

@@ -54,9 +54,10 @@ namespace LKZ_Rechner.Tests
 		/// <summary>
 		/// Clicks into the edit box of a field of the current tab and types the text key by key:
 		/// each character in place of the selection, then the key released there. '\b' empties the
-		/// selection; '\t' is the Tab key that brought the focus, released in the box.
+		/// selection; '\t' is the Tab key that brought the focus, released in the box. With
+		/// fZiffernblock the digits come from the numeric keypad.
 		/// </summary>
-		static void Tippen(frmLKZ frm, string strName, string strText)
+		static void Tippen(frmLKZ frm, string strName, string strText, bool fZiffernblock = false)
 		{
 			TextBox edit = (TextBox)Find<NumericUpDown>(frm.GetActiveTabDialog(), strName).Controls[1];
 			BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
@@ -71,7 +72,8 @@ namespace LKZ_Rechner.Tests
 				{
 					edit.SelectedText = c.ToString();
 				}
-				typeof(Control).GetMethod("OnKeyUp", flags).Invoke(edit, new object[] { new KeyEventArgs((Keys)c) });
+				Keys key = (fZiffernblock && Char.IsDigit(c)) ? Keys.NumPad0 + (c - '0') : (Keys)c;
+				typeof(Control).GetMethod("OnKeyUp", flags).Invoke(edit, new object[] { new KeyEventArgs(key) });
 			}
 		}
 
@@ -115,6 +117,9 @@ namespace LKZ_Rechner.Tests
 				// A field holding 0, entered by Tab and emptied, stays empty: the next digit stands alone.
 				Tippen(frm, "UpDownSpieleGewonnenPK2", "\t\b7");
 				Assert.Equal(7, frm.mLKZData.stSpieler[0].nPK2G);
+
+				Tippen(frm, "UpDownSpieleVerlorenPK2", "\t\b3", true);
+				Assert.Equal(3, frm.mLKZData.stSpieler[0].nPK2V);
 			}
 		}
 
