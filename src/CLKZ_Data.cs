@@ -1493,8 +1493,7 @@ namespace LKZ_Rechner
             
             /// Spieler
             strTmp = strSpielerData.Substring(0, 2);
-            // A class of -1 would have been written by D2 as "-1", which still fits 2 characters
-            // and parses back correctly.
+            // A class of -1 is written as "-1", which fits 2 characters and parses back correctly.
             this._nSpielklasse = Convert.ToInt32(strTmp);
             strTmp = strSpielerData.Substring(2, 2);
             this._nAnzahlMannschaften = Convert.ToInt32(strTmp);
@@ -1816,7 +1815,8 @@ namespace LKZ_Rechner
 
                 // Each field is padded to at least two digits. A value of 100 or more makes the
                 // record longer than 18 characters, and the loader then rejects it.
-                strTmp = String.Format("{0:D2}", this._nSpielklasse);
+                // A class of -1 (none selected) is written as "-1", so it keeps two characters.
+                strTmp = String.Format("{0:00;-0}", this._nSpielklasse);
                 bTmp.Append(strTmp);
 
                 strTmp = String.Format("{0:D2}", this._nAnzahlMannschaften);

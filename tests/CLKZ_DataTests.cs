@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text;
 using Xunit;
 
 namespace LKZ_Rechner.Tests
@@ -154,6 +155,16 @@ namespace LKZ_Rechner.Tests
 			Assert.Equal("Anna", sp.strSpielerName);
 			Assert.True(sp.fHasName);
 			Assert.Equal("Nr. 1", read.stSpieler[0].strSpielerName);
+
+			// Saved with no class selected.
+			data.nSpielklasse = -1;
+			data.SaveLKZData();
+			StringBuilder strRecord = new StringBuilder(256);
+			frmLKZ.GetPrivateProfileString("Mannschaft", "Spieler3", "", strRecord, 256, m_strIniFile);
+			Assert.Equal(18, strRecord.Length);
+			read.GetLKZData();
+			Assert.Equal(-1, read.nSpielklasse);
+			Assert.Equal(4, read.stSpieler[2].nPK1G);
 		}
 
 		[Fact]
