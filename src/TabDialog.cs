@@ -519,6 +519,7 @@ namespace LKZ_Rechner
 				DrawRect(UpDownSpieleVerlorenPK3);	
 			}
 
+			myPen.Dispose();
 			return;
 		}
 
@@ -548,6 +549,7 @@ namespace LKZ_Rechner
 			}
 
 			g.Dispose();
+			myPen.Dispose();
 		}
 
 		/// <summary>

@@ -428,6 +428,7 @@ namespace LKZ_Rechner
 				g.DrawRectangle(myPen, r);
 			}
 			g.Dispose();
+			myPen.Dispose();
 		}
 
 		/// <summary>
