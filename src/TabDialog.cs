@@ -118,13 +118,11 @@ namespace LKZ_Rechner
 		// remove selection highlighting when form focus change
 		protected override void WndProc(ref Message msg)
 		{
-			uint uMsg = (uint)msg.Msg;
-
 			// WM_SETFOCUS is swallowed and never reaches the base class. Every other message
 			// passes through.
-			switch (uMsg)
+			switch (msg.Msg)
 			{
-				case (uint)WM_SETFOCUS:
+				case WM_SETFOCUS:
 					return;
 			}
 
@@ -188,8 +186,7 @@ namespace LKZ_Rechner
 		private void UpDownSpieleVerlorenPK1_Enter(object sender, System.EventArgs e)
 		{
 			mActiveControl = ePK.PK1V;
-			Color tmp = mLKZData.BKColor;
-			UpDownSpieleVerlorenPK1.BackColor = tmp;
+			UpDownSpieleVerlorenPK1.BackColor = mLKZData.BKColor;
 			((System.Windows.Forms.TextBox)UpDownSpieleVerlorenPK1.Controls[1]).SelectAll();
 		}
 
@@ -202,8 +199,7 @@ namespace LKZ_Rechner
 		private void UpDownSpieleGewonnenPK2_Enter(object sender, System.EventArgs e)
 		{
 			mActiveControl = ePK.PK2G;
-			Color tmp = mLKZData.BKColor;
-			UpDownSpieleGewonnenPK2.BackColor = tmp;
+			UpDownSpieleGewonnenPK2.BackColor = mLKZData.BKColor;
 			((System.Windows.Forms.TextBox)UpDownSpieleGewonnenPK2.Controls[1]).SelectAll();
 		}
 
@@ -216,8 +212,7 @@ namespace LKZ_Rechner
 		private void UpDownSpieleVerlorenPK2_Enter(object sender, System.EventArgs e)
 		{
 			mActiveControl = ePK.PK2V;
-			Color tmp = mLKZData.BKColor;
-			UpDownSpieleVerlorenPK2.BackColor = tmp;
+			UpDownSpieleVerlorenPK2.BackColor = mLKZData.BKColor;
 			((System.Windows.Forms.TextBox)UpDownSpieleVerlorenPK2.Controls[1]).SelectAll();
 		}
 
@@ -230,8 +225,7 @@ namespace LKZ_Rechner
 		private void UpDownSpieleGewonnenPK3_Enter(object sender, System.EventArgs e)
 		{
 			mActiveControl = ePK.PK3G;
-			Color tmp = mLKZData.BKColor;
-			UpDownSpieleGewonnenPK3.BackColor = tmp;
+			UpDownSpieleGewonnenPK3.BackColor = mLKZData.BKColor;
 			((System.Windows.Forms.TextBox)UpDownSpieleGewonnenPK3.Controls[1]).SelectAll();
 		}
 
@@ -244,8 +238,7 @@ namespace LKZ_Rechner
 		private void UpDownSpieleVerlorenPK3_Enter(object sender, System.EventArgs e)
 		{
 			mActiveControl = ePK.PK3V;
-			Color tmp = mLKZData.BKColor;
-			UpDownSpieleVerlorenPK3.BackColor = tmp;
+			UpDownSpieleVerlorenPK3.BackColor = mLKZData.BKColor;
 			((System.Windows.Forms.TextBox)UpDownSpieleVerlorenPK3.Controls[1]).SelectAll();
 		}
 
@@ -362,8 +355,8 @@ namespace LKZ_Rechner
 			if(frmLKZ.MainForm.IsAutoCalc() == true)
 			{
 				mLKZData.SortiereSpieler(mLKZData.SortOrder);
-				((TabDialog)m_MainForm.GetActiveTabDialog()).SetActiveControl(directionPK);
-				((TabDialog)m_MainForm.GetActiveTabDialog()).SelectActiveControl(directionPK);
+				m_MainForm.GetActiveTabDialog().SetActiveControl(directionPK);
+				m_MainForm.GetActiveTabDialog().SelectActiveControl(directionPK);
 				m_MainForm.InvalidateLKZPanel();
 			}
 		}
@@ -379,8 +372,8 @@ namespace LKZ_Rechner
 			if(m_MainForm.IsAutoCalc() == true)
 			{
 				mLKZData.SortiereSpieler(mLKZData.SortOrder);
-				((TabDialog)m_MainForm.GetActiveTabDialog()).SetActiveControl(directionPK);
-				((TabDialog)m_MainForm.GetActiveTabDialog()).SelectActiveControl(directionPK);
+				m_MainForm.GetActiveTabDialog().SetActiveControl(directionPK);
+				m_MainForm.GetActiveTabDialog().SelectActiveControl(directionPK);
 				m_MainForm.InvalidateLKZPanel();
 			}
 		}
@@ -396,8 +389,8 @@ namespace LKZ_Rechner
 			if(m_MainForm.IsAutoCalc() == true)
 			{
 				mLKZData.SortiereSpieler(mLKZData.SortOrder);
-				((TabDialog)m_MainForm.GetActiveTabDialog()).SetActiveControl(directionPK);
-				((TabDialog)m_MainForm.GetActiveTabDialog()).SelectActiveControl(directionPK);
+				m_MainForm.GetActiveTabDialog().SetActiveControl(directionPK);
+				m_MainForm.GetActiveTabDialog().SelectActiveControl(directionPK);
 				m_MainForm.InvalidateLKZPanel();
 			}
 		}
@@ -480,8 +473,7 @@ namespace LKZ_Rechner
 		/// </summary>
 		public void PaintNoError()
 		{
-			Graphics g = null; 
-			g = this.CreateGraphics();
+			Graphics g = this.CreateGraphics();
 			g.Clear(Color.FromName("Window"));
 			g.Dispose();
 		}
@@ -539,8 +531,7 @@ namespace LKZ_Rechner
 
 			r.Inflate(1,1);
 			Pen myPen = new Pen(mLKZData.ErrorColor);
-			Graphics g = null; 
-			g = this.CreateGraphics();
+			Graphics g = this.CreateGraphics();
 			g.DrawRectangle(myPen, r);
 			if(mLKZData.fThickLine == true)
 			{
@@ -659,8 +650,8 @@ namespace LKZ_Rechner
 				m_MainForm.LoadLKZDataToTab();
 				m_MainForm.tabControl1.SelectedIndex = mLKZData.nAktSpielerIndex;
 			}
-			((TabDialog)m_MainForm.GetActiveTabDialog()).SetActiveControl(directionPK);
-			((TabDialog)m_MainForm.GetActiveTabDialog()).SelectActiveControl(directionPK);
+			m_MainForm.GetActiveTabDialog().SetActiveControl(directionPK);
+			m_MainForm.GetActiveTabDialog().SelectActiveControl(directionPK);
 			
 			// Resets the Maximum of every field to twice the number of point games.
 			m_MainForm.SetPKUpDownMax(m_MainForm.GetAnzahlPunktspiele() * 2);
@@ -864,17 +855,17 @@ namespace LKZ_Rechner
 			// change the outcome.
 			if(Richtung == eRICHTUNG.UP)
 			{
-				if(nCurValue >= m_MainForm.GetAnzahlPunktspiele() * (int)2)
+				if(nCurValue >= m_MainForm.GetAnzahlPunktspiele() * 2)
 				{
-					((NumericUpDown)udFrom).Value = m_MainForm.GetAnzahlPunktspiele() * (int)2;
+					((NumericUpDown)udFrom).Value = m_MainForm.GetAnzahlPunktspiele() * 2;
 					((NumericUpDown)udTo).Value = 0;
 				}
 			}
 			else
 			{
-				if(nCurValue >= m_MainForm.GetAnzahlPunktspiele() * (int)2)
+				if(nCurValue >= m_MainForm.GetAnzahlPunktspiele() * 2)
 				{
-					((NumericUpDown)udFrom).Value = m_MainForm.GetAnzahlPunktspiele() * (int)2;
+					((NumericUpDown)udFrom).Value = m_MainForm.GetAnzahlPunktspiele() * 2;
 					((NumericUpDown)udTo).Value = 0;
 				}
 			}
@@ -929,8 +920,8 @@ namespace LKZ_Rechner
 			{
 				LKZBerechnung();
 				mLKZData.SortiereSpieler(mLKZData.SortOrder);
-				((TabDialog)m_MainForm.GetActiveTabDialog()).SetActiveControl(directionPK);
-				((TabDialog)m_MainForm.GetActiveTabDialog()).SelectActiveControl(directionPK);
+				m_MainForm.GetActiveTabDialog().SetActiveControl(directionPK);
+				m_MainForm.GetActiveTabDialog().SelectActiveControl(directionPK);
 			}
 		}
 
@@ -1004,8 +995,7 @@ namespace LKZ_Rechner
 
 			if(m_MainForm.IsAutoCalc() == true)
 			{
-				int nAnzPunktspiele = 0;
-				nAnzPunktspiele = m_MainForm.GetAnzahlPunktspiele();
+				int nAnzPunktspiele = m_MainForm.GetAnzahlPunktspiele();
 				Control neighbour = GetGegenpart(ref c);
 				ePK partPK = GetGegenpartPK(PK);
 				int nMaxPunkte = nAnzPunktspiele * 2;
@@ -1058,8 +1048,8 @@ namespace LKZ_Rechner
 						mLKZData.ErrorToStruct(mLKZData.nAktSpielerIndex);
 						m_MainForm.LKZBerechnung();
 						mLKZData.SortiereSpieler(mLKZData.SortOrder);
-						((TabDialog)m_MainForm.GetActiveTabDialog()).SetActiveControl(directionPK);
-						((TabDialog)m_MainForm.GetActiveTabDialog()).SelectActiveControl(directionPK);
+						m_MainForm.GetActiveTabDialog().SetActiveControl(directionPK);
+						m_MainForm.GetActiveTabDialog().SelectActiveControl(directionPK);
 						((TextBox)((NumericUpDown)c).Controls[1]).SelectAll();
 					}
 				}
@@ -1184,19 +1174,19 @@ namespace LKZ_Rechner
 					UpDownSpieleGewonnenPK1.Focus();
 					break;
 				case ePK.PK1V:
-					this.ActiveControl = (Control)this.UpDownSpieleVerlorenPK1;
+					this.ActiveControl = this.UpDownSpieleVerlorenPK1;
 					break;
 				case ePK.PK2G:
-					this.ActiveControl = (Control)this.UpDownSpieleGewonnenPK2;
+					this.ActiveControl = this.UpDownSpieleGewonnenPK2;
 					break;
 				case ePK.PK2V:
-					this.ActiveControl = (Control)this.UpDownSpieleVerlorenPK2;
+					this.ActiveControl = this.UpDownSpieleVerlorenPK2;
 					break;
 				case ePK.PK3G:
-					this.ActiveControl = (Control)this.UpDownSpieleGewonnenPK3;
+					this.ActiveControl = this.UpDownSpieleGewonnenPK3;
 					break;
 				case ePK.PK3V:
-					this.ActiveControl = (Control)this.UpDownSpieleVerlorenPK3;
+					this.ActiveControl = this.UpDownSpieleVerlorenPK3;
 					break;
 			}
 		}
@@ -1292,8 +1282,7 @@ namespace LKZ_Rechner
 		/// </summary>
 		private int scUpDownEdit_SubClassedWndProc(ref System.Windows.Forms.Message m)
 		{
-			int resp;
-			resp = 0;
+			int resp = 0;
 
 			switch (m.Msg)
 			{
