@@ -137,34 +137,32 @@ namespace LKZ_Rechner
 			fGewonnenPK1Select = fSet;
 		}
 		/// <summary>
-		/// Tab, and the key combination checked here, set the "already selected" flag of the field
-		/// that focus moves into. The Click handler then does not select its text a second time.
+		/// Tab and Shift+Tab set the "already selected" flag of the field that focus moves into. The
+		/// Click handler then does not select its text a second time.
 		/// </summary>
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
-			bool nResult = base.ProcessCmdKey(ref msg, keyData);
+			bool fResult = base.ProcessCmdKey(ref msg, keyData);
 			
 			if (keyData == (System.Windows.Forms.Keys.Tab) && mParent.Focused == true) { fGewonnenPK1Select = true; }
-			// LButton|Back|Shift has the same bit pattern as Shift+Tab, since Keys.Tab is 9 = 1 |
-			// 8.
-			if (keyData == (System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.Back | System.Windows.Forms.Keys.Shift) && UpDownSpieleVerlorenPK1.Focused) { fGewonnenPK1Select = true; }
+			if (keyData == (System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.Tab) && UpDownSpieleVerlorenPK1.Focused) { fGewonnenPK1Select = true; }
 
 			if (keyData == (System.Windows.Forms.Keys.Tab) && UpDownSpieleGewonnenPK1.Focused) { fVerlorenPK1Select = true; }
-			if (keyData == (System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.Back | System.Windows.Forms.Keys.Shift) && btnClearPK1.Focused) { fVerlorenPK1Select = true; }
+			if (keyData == (System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.Tab) && btnClearPK1.Focused) { fVerlorenPK1Select = true; }
 
 			if (keyData == (System.Windows.Forms.Keys.Tab) && btnClearPK1.Focused) { fGewonnenPK2Select = true; }
-			if (keyData == (System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.Back | System.Windows.Forms.Keys.Shift) && UpDownSpieleVerlorenPK2.Focused) { fGewonnenPK2Select = true; }
+			if (keyData == (System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.Tab) && UpDownSpieleVerlorenPK2.Focused) { fGewonnenPK2Select = true; }
 			
 			if (keyData == (System.Windows.Forms.Keys.Tab) && UpDownSpieleGewonnenPK2.Focused) { fVerlorenPK2Select = true; }
-			if (keyData == (System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.Back | System.Windows.Forms.Keys.Shift) && btnClearPK2.Focused) { fVerlorenPK2Select = true; }
+			if (keyData == (System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.Tab) && btnClearPK2.Focused) { fVerlorenPK2Select = true; }
 
 			if (keyData == (System.Windows.Forms.Keys.Tab) && btnClearPK2.Focused) { fGewonnenPK3Select = true; }
-			if (keyData == (System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.Back | System.Windows.Forms.Keys.Shift) && UpDownSpieleVerlorenPK3.Focused) { fGewonnenPK3Select = true; }
+			if (keyData == (System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.Tab) && UpDownSpieleVerlorenPK3.Focused) { fGewonnenPK3Select = true; }
 			
 			if (keyData == (System.Windows.Forms.Keys.Tab) && UpDownSpieleGewonnenPK3.Focused) { fVerlorenPK3Select = true; }
-			if (keyData == (System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.Back | System.Windows.Forms.Keys.Shift) && btnClearPK3.Focused) { fVerlorenPK3Select = true; }
+			if (keyData == (System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.Tab) && btnClearPK3.Focused) { fVerlorenPK3Select = true; }
 			
-			return nResult;
+			return fResult;
 		}
 		/// <summary>
 		/// Records the field for restoring focus after a re-sort. Controls[1] is assumed to be the
