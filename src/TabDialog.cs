@@ -998,19 +998,18 @@ namespace LKZ_Rechner
 				ePK partPK = GetGegenpartPK(PK);
 				int nMaxPunkte = nAnzPunktspiele * 2;
 				int nComp = (int)((NumericUpDown)neighbour).Value;
-				int nVal2 = nVal;
-				// nVal2 is the value before capping, so when it exceeds the cap the field is
+				// nVal is the value before capping, so when it exceeds the cap the field is
 				// forced to the cap and the counterpart is forced to 0.
-				if(nVal2 + nComp > nMaxPunkte)
+				if(nVal + nComp > nMaxPunkte)
 				{
-					if(nVal2 > nMaxPunkte)
+					if(nVal > nMaxPunkte)
 					{
 						SetPK(c, PK, nMaxPunkte);
 						SetPK(neighbour, partPK, 0);
 					}
 					else
 					{
-						SetPK(neighbour, partPK, nMaxPunkte - nVal2);
+						SetPK(neighbour, partPK, nMaxPunkte - nVal);
 					}
 				}
 
