@@ -342,7 +342,7 @@ namespace LKZ_Rechner
 		{
 			// The active field is read before the values are reset, so focus can be restored on
 			// whichever tab is active after sorting.
-			ePK directionPK = GetActiveControl();
+			ePK activePK = GetActiveControl();
 			UpDownSpieleGewonnenPK1.Value = 0;
 			UpDownSpieleVerlorenPK1.Value = 0;
 			SetPK1G();
@@ -353,15 +353,15 @@ namespace LKZ_Rechner
 			if(frmLKZ.MainForm.IsAutoCalc() == true)
 			{
 				mLKZData.SortiereSpieler(mLKZData.SortOrder);
-				m_MainForm.GetActiveTabDialog().SetActiveControl(directionPK);
-				m_MainForm.GetActiveTabDialog().SelectActiveControl(directionPK);
+				m_MainForm.GetActiveTabDialog().SetActiveControl(activePK);
+				m_MainForm.GetActiveTabDialog().SelectActiveControl(activePK);
 				m_MainForm.InvalidateLKZPanel();
 			}
 		}
 
 		private void btnClearPK2_Click(object sender, System.EventArgs e)
 		{
-			ePK directionPK = GetActiveControl();
+			ePK activePK = GetActiveControl();
 			UpDownSpieleGewonnenPK2.Value = 0;
 			UpDownSpieleVerlorenPK2.Value = 0;
 			SetPK2G();
@@ -370,15 +370,15 @@ namespace LKZ_Rechner
 			if(m_MainForm.IsAutoCalc() == true)
 			{
 				mLKZData.SortiereSpieler(mLKZData.SortOrder);
-				m_MainForm.GetActiveTabDialog().SetActiveControl(directionPK);
-				m_MainForm.GetActiveTabDialog().SelectActiveControl(directionPK);
+				m_MainForm.GetActiveTabDialog().SetActiveControl(activePK);
+				m_MainForm.GetActiveTabDialog().SelectActiveControl(activePK);
 				m_MainForm.InvalidateLKZPanel();
 			}
 		}
 
 		private void btnClearPK3_Click(object sender, System.EventArgs e)
 		{
-			ePK directionPK = GetActiveControl();
+			ePK activePK = GetActiveControl();
 			UpDownSpieleGewonnenPK3.Value = 0;
 			UpDownSpieleVerlorenPK3.Value = 0;
 			SetPK3G();
@@ -387,8 +387,8 @@ namespace LKZ_Rechner
 			if(m_MainForm.IsAutoCalc() == true)
 			{
 				mLKZData.SortiereSpieler(mLKZData.SortOrder);
-				m_MainForm.GetActiveTabDialog().SetActiveControl(directionPK);
-				m_MainForm.GetActiveTabDialog().SelectActiveControl(directionPK);
+				m_MainForm.GetActiveTabDialog().SetActiveControl(activePK);
+				m_MainForm.GetActiveTabDialog().SelectActiveControl(activePK);
 				m_MainForm.InvalidateLKZPanel();
 			}
 		}
@@ -542,13 +542,13 @@ namespace LKZ_Rechner
 		}
 
 		/// <summary>
-		/// Shared handler for all twelve arrow buttons, despite its name. It stores the value,
-		/// balances the pair, stores both values again because balancing may have changed either
-		/// one, and then recalculates.
+		/// Shared handler for all twelve arrow buttons. It stores the value, balances the pair,
+		/// stores both values again because balancing may have changed either one, and then
+		/// recalculates.
 		/// </summary>
-		void UpDownSpieleGewonnen(Control c, ePK PK, eRICHTUNG Richtung)
+		void UpDownSpielePKClicked(Control c, ePK PK, eRICHTUNG Richtung)
 		{
-			ePK directionPK;
+			ePK activePK;
 			switch(PK)
 			{
 				case ePK.PK1G:
@@ -641,15 +641,15 @@ namespace LKZ_Rechner
 
 			// The active field is captured before sorting. Sorting and reloading the tabs can
 			// change which TabDialog is active, and the same field is then focused on that dialog.
-			directionPK = GetActiveControl();
+			activePK = GetActiveControl();
 			if(m_MainForm.IsAutoCalc() == true)
 			{
 				mLKZData.SortiereSpieler(mLKZData.SortOrder);
 				m_MainForm.LoadLKZDataToTab();
 				m_MainForm.tabControl1.SelectedIndex = mLKZData.nAktSpielerIndex;
 			}
-			m_MainForm.GetActiveTabDialog().SetActiveControl(directionPK);
-			m_MainForm.GetActiveTabDialog().SelectActiveControl(directionPK);
+			m_MainForm.GetActiveTabDialog().SetActiveControl(activePK);
+			m_MainForm.GetActiveTabDialog().SelectActiveControl(activePK);
 			
 			// Resets the Maximum of every field to twice the number of point games.
 			m_MainForm.SetPKUpDownMax(m_MainForm.GetAnzahlPunktspiele() * 2);
@@ -658,62 +658,62 @@ namespace LKZ_Rechner
 
 		private void UpDownSpieleGewonnenPK1_DownButtonClicked(object sender, System.EventArgs e)
 		{
-			UpDownSpieleGewonnen(((Control)sender), ePK.PK1G, eRICHTUNG.DOWN);
+			UpDownSpielePKClicked((Control)sender, ePK.PK1G, eRICHTUNG.DOWN);
 		}
 
 		private void UpDownSpieleGewonnenPK1_UpButtonClicked(object sender, System.EventArgs e)
 		{
-			UpDownSpieleGewonnen(((Control)sender), ePK.PK1G, eRICHTUNG.UP);
+			UpDownSpielePKClicked((Control)sender, ePK.PK1G, eRICHTUNG.UP);
 		}
 
 		private void UpDownSpieleVerlorenPK1_DownButtonClicked(object sender, System.EventArgs e)
 		{
-			UpDownSpieleGewonnen(((Control)sender), ePK.PK1V, eRICHTUNG.DOWN);
+			UpDownSpielePKClicked((Control)sender, ePK.PK1V, eRICHTUNG.DOWN);
 		}
 
 		private void UpDownSpieleVerlorenPK1_UpButtonClicked(object sender, System.EventArgs e)
 		{
-			UpDownSpieleGewonnen(((Control)sender), ePK.PK1V, eRICHTUNG.UP);
+			UpDownSpielePKClicked((Control)sender, ePK.PK1V, eRICHTUNG.UP);
 		}
 
 		private void UpDownSpieleGewonnenPK2_DownButtonClicked(object sender, System.EventArgs e)
 		{
-			UpDownSpieleGewonnen(((Control)sender), ePK.PK2G, eRICHTUNG.DOWN);
+			UpDownSpielePKClicked((Control)sender, ePK.PK2G, eRICHTUNG.DOWN);
 		}
 
 		private void UpDownSpieleGewonnenPK2_UpButtonClicked(object sender, System.EventArgs e)
 		{
-			UpDownSpieleGewonnen(((Control)sender), ePK.PK2G, eRICHTUNG.UP);
+			UpDownSpielePKClicked((Control)sender, ePK.PK2G, eRICHTUNG.UP);
 		}
 
 		private void UpDownSpieleVerlorenPK2_DownButtonClicked(object sender, System.EventArgs e)
 		{
-			UpDownSpieleGewonnen(((Control)sender), ePK.PK2V, eRICHTUNG.DOWN);
+			UpDownSpielePKClicked((Control)sender, ePK.PK2V, eRICHTUNG.DOWN);
 		}
 
 		private void UpDownSpieleVerlorenPK2_UpButtonClicked(object sender, System.EventArgs e)
 		{
-			UpDownSpieleGewonnen(((Control)sender), ePK.PK2V, eRICHTUNG.UP);
+			UpDownSpielePKClicked((Control)sender, ePK.PK2V, eRICHTUNG.UP);
 		}
 
 		private void UpDownSpieleGewonnenPK3_DownButtonClicked(object sender, System.EventArgs e)
 		{
-			UpDownSpieleGewonnen(((Control)sender), ePK.PK3G, eRICHTUNG.DOWN);
+			UpDownSpielePKClicked((Control)sender, ePK.PK3G, eRICHTUNG.DOWN);
 		}
 
 		private void UpDownSpieleGewonnenPK3_UpButtonClicked(object sender, System.EventArgs e)
 		{
-			UpDownSpieleGewonnen(((Control)sender), ePK.PK3G, eRICHTUNG.UP);
+			UpDownSpielePKClicked((Control)sender, ePK.PK3G, eRICHTUNG.UP);
 		}
 
 		private void UpDownSpieleVerlorenPK3_DownButtonClicked(object sender, System.EventArgs e)
 		{
-			UpDownSpieleGewonnen(((Control)sender), ePK.PK3V, eRICHTUNG.DOWN);
+			UpDownSpielePKClicked((Control)sender, ePK.PK3V, eRICHTUNG.DOWN);
 		}
 
 		private void UpDownSpieleVerlorenPK3_UpButtonClicked(object sender, System.EventArgs e)
 		{
-			UpDownSpieleGewonnen(((Control)sender), ePK.PK3V, eRICHTUNG.UP);
+			UpDownSpielePKClicked((Control)sender, ePK.PK3V, eRICHTUNG.UP);
 		}
 
 		public void SetPK1G()
@@ -911,15 +911,15 @@ namespace LKZ_Rechner
 		/// </summary>
 		void timerKeyUp_Tick(object sender, System.EventArgs e)
 		{
-			ePK directionPK = GetActiveControl();
+			ePK activePK = GetActiveControl();
 			timerKeyUp.Enabled = false;
 			g_fKeyupTimer = false; 
 			if(m_MainForm.IsAutoCalc() == true)
 			{
 				LKZBerechnung();
 				mLKZData.SortiereSpieler(mLKZData.SortOrder);
-				m_MainForm.GetActiveTabDialog().SetActiveControl(directionPK);
-				m_MainForm.GetActiveTabDialog().SelectActiveControl(directionPK);
+				m_MainForm.GetActiveTabDialog().SetActiveControl(activePK);
+				m_MainForm.GetActiveTabDialog().SelectActiveControl(activePK);
 			}
 		}
 
@@ -961,7 +961,7 @@ namespace LKZ_Rechner
 		/// </summary>
 		private void UpDownSpielePK(Control c, ePK PK, System.Windows.Forms.KeyEventArgs e)
 		{
-			ePK directionPK = GetActiveControl();
+			ePK activePK = GetActiveControl();
 			char cKeyCode = (char)e.KeyCode;
 
 			if(!(Char.IsNumber(cKeyCode) || (e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9) || e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back))
@@ -1045,8 +1045,8 @@ namespace LKZ_Rechner
 						mLKZData.ErrorToStruct(mLKZData.nAktSpielerIndex);
 						m_MainForm.LKZBerechnung();
 						mLKZData.SortiereSpieler(mLKZData.SortOrder);
-						m_MainForm.GetActiveTabDialog().SetActiveControl(directionPK);
-						m_MainForm.GetActiveTabDialog().SelectActiveControl(directionPK);
+						m_MainForm.GetActiveTabDialog().SetActiveControl(activePK);
+						m_MainForm.GetActiveTabDialog().SelectActiveControl(activePK);
 						((TextBox)((NumericUpDown)c).Controls[1]).SelectAll();
 					}
 				}
