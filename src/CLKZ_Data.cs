@@ -847,7 +847,6 @@ namespace LKZ_Rechner
         /// <param name="nIndex">Index des Spielers im Array</param>
         public void LKZBerechnen(int nIndex)
         {
-            int iSpielerIndex   = nIndex;
             double dLKZ         = 0.0;
 
             int nDirected = GetSpielklassePunkte(this.nSpielklasse);
@@ -861,7 +860,7 @@ namespace LKZ_Rechner
                 ///
                 /// --- Wenn keine Punkte aber mehr Mannschaften als Spiele
                 ///
-                dLKZ = (double)nDirected;
+                dLKZ = nDirected;
             }
             else if (((this.stSpieler[nIndex].nAnzahlPunktspiele * 2) < nSumPK) ||
                      ((this.stSpieler[nIndex].nAnzahlPunktspiele > nSumPK)) ||
@@ -879,7 +878,7 @@ namespace LKZ_Rechner
                 ///
                 /// --- Wenn keinerlei Spiele vorhanden sind
                 ///
-                dLKZ = (double)nDirected;
+                dLKZ = nDirected;
             }
             else
             {
@@ -901,8 +900,8 @@ namespace LKZ_Rechner
             // zero. So 246.4995 becomes 246.5 and then 247, while a single rounding of the raw
             // value would give 246.
             dLKZ                           = Math.Round(dLKZ, 3, System.MidpointRounding.AwayFromZero);
-            this.stSpieler[iSpielerIndex].dLKZ = dLKZ;
-            this.stSpieler[iSpielerIndex].nLKZ = Convert.ToInt32(Math.Round(dLKZ, 0, System.MidpointRounding.AwayFromZero));
+            this.stSpieler[nIndex].dLKZ = dLKZ;
+            this.stSpieler[nIndex].nLKZ = Convert.ToInt32(Math.Round(dLKZ, 0, System.MidpointRounding.AwayFromZero));
         }
 
         /// <summary>
@@ -929,12 +928,12 @@ namespace LKZ_Rechner
 
             nAnzahlMannschaften = this.nAnzahlMannschaften;
             nPunktspiele        = this.stSpieler[nIndex].nAnzahlPunktspiele;
-            dPK1G               = (double)this.stSpieler[nIndex].nPK1G;
-            dPK1V               = (double)this.stSpieler[nIndex].nPK1V;
-            dPK2G               = (double)this.stSpieler[nIndex].nPK2G;
-            dPK2V               = (double)this.stSpieler[nIndex].nPK2V;
-            dPK3G               = (double)this.stSpieler[nIndex].nPK3G;
-            dPK3V               = (double)this.stSpieler[nIndex].nPK3V;
+            dPK1G               = this.stSpieler[nIndex].nPK1G;
+            dPK1V               = this.stSpieler[nIndex].nPK1V;
+            dPK2G               = this.stSpieler[nIndex].nPK2G;
+            dPK2V               = this.stSpieler[nIndex].nPK2V;
+            dPK3G               = this.stSpieler[nIndex].nPK3G;
+            dPK3V               = this.stSpieler[nIndex].nPK3V;
 
             /// 1. Zunächst die Testen PK < Anzahl Punktspiele und PK > Anzahl Punktspiele
             int Summe = Convert.ToInt32(dPK1G) + Convert.ToInt32(dPK1V) + Convert.ToInt32(dPK2G) + Convert.ToInt32(dPK2V) + Convert.ToInt32(dPK3G) + Convert.ToInt32(dPK3V); 
@@ -1059,58 +1058,58 @@ namespace LKZ_Rechner
         {
             // Reads the flags of the current player only. ALLE, or any value not listed, falls to
             // the default branch and ORs all nine flags.
-            bool nRetVal = false;
+            bool fRetVal = false;
 
             switch (StructTyp)
             {
                 case eStructTyp.SPIELKLASSE:
                     {
-                        nRetVal = this.stSpieler[this.nAktSpielerIndex].stError.fSpielklasse;
+                        fRetVal = this.stSpieler[this.nAktSpielerIndex].stError.fSpielklasse;
                         break;
                     }
                 case eStructTyp.ANZAHLMANNSCHAFTEN:
                     {
-                        nRetVal = this.stSpieler[this.nAktSpielerIndex].stError.fAnzahlMannschaften;
+                        fRetVal = this.stSpieler[this.nAktSpielerIndex].stError.fAnzahlMannschaften;
                         break;
                     }
                 case eStructTyp.ANZAHLPUNKTSPIELE:
                     {
-                        nRetVal = this.stSpieler[this.nAktSpielerIndex].stError.fAnzahlPunktspiele;
+                        fRetVal = this.stSpieler[this.nAktSpielerIndex].stError.fAnzahlPunktspiele;
                         break;
                     }
                 case eStructTyp.PK1G:
                     {
-                        nRetVal = this.stSpieler[this.nAktSpielerIndex].stError.fPK1G;
+                        fRetVal = this.stSpieler[this.nAktSpielerIndex].stError.fPK1G;
                         break;
                     }
                 case eStructTyp.PK1V:
                     {
-                        nRetVal = this.stSpieler[this.nAktSpielerIndex].stError.fPK1V;
+                        fRetVal = this.stSpieler[this.nAktSpielerIndex].stError.fPK1V;
                         break;
                     }
                 case eStructTyp.PK2G:
                     {
-                        nRetVal = this.stSpieler[this.nAktSpielerIndex].stError.fPK2G;
+                        fRetVal = this.stSpieler[this.nAktSpielerIndex].stError.fPK2G;
                         break;
                     }
                 case eStructTyp.PK2V:
                     {
-                        nRetVal = this.stSpieler[this.nAktSpielerIndex].stError.fPK2V;
+                        fRetVal = this.stSpieler[this.nAktSpielerIndex].stError.fPK2V;
                         break;
                     }
                 case eStructTyp.PK3G:
                     {
-                        nRetVal = this.stSpieler[this.nAktSpielerIndex].stError.fPK3G;
+                        fRetVal = this.stSpieler[this.nAktSpielerIndex].stError.fPK3G;
                         break;
                     }
                 case eStructTyp.PK3V:
                     {
-                        nRetVal = this.stSpieler[this.nAktSpielerIndex].stError.fPK3V;
+                        fRetVal = this.stSpieler[this.nAktSpielerIndex].stError.fPK3V;
                         break;
                     }
                 default:
                     {
-                        nRetVal = (this.stSpieler[this.nAktSpielerIndex].stError.fSpielklasse ||
+                        fRetVal = (this.stSpieler[this.nAktSpielerIndex].stError.fSpielklasse ||
                                    this.stSpieler[this.nAktSpielerIndex].stError.fAnzahlMannschaften ||
                                    this.stSpieler[this.nAktSpielerIndex].stError.fAnzahlPunktspiele ||
                                    this.stSpieler[this.nAktSpielerIndex].stError.fPK1G ||
@@ -1122,7 +1121,7 @@ namespace LKZ_Rechner
                         break;
                     }
             }
-            return nRetVal;
+            return fRetVal;
         }
 
 
@@ -1575,7 +1574,7 @@ namespace LKZ_Rechner
         }
 
         /// <summary>
-        /// Clacss for the array-sort, sorts descending after LKZ
+        /// Class for the array-sort, sorts descending after LKZ
         /// </summary>
         private class LKZSorterDesc : System.Collections.IComparer
         {
@@ -1598,7 +1597,7 @@ namespace LKZ_Rechner
         }
 
         /// <summary>
-        /// Clacss for the array-sort, sorts ascending after LKZ
+        /// Class for the array-sort, sorts ascending after LKZ
         /// </summary>
         private class LKZSorterAsc : System.Collections.IComparer
         {
@@ -1621,8 +1620,7 @@ namespace LKZ_Rechner
         private void SortiereSpielerNachAufstellung()
         {
             // A single player needs no sorting. In that case SortOrder is not updated either.
-            int nCount = this._nAnzahlSpieler;
-            if (1 == nCount)
+            if (1 == this._nAnzahlSpieler)
             {
                 return;
             }
@@ -1631,7 +1629,7 @@ namespace LKZ_Rechner
         }
 
         /// <summary>
-        /// Clacss for the array-sort, sorts ascending after the order
+        /// Class for the array-sort, sorts ascending after the order
         /// </summary>
         private class AufstellungsSorterAsc : System.Collections.IComparer
         {
@@ -1918,51 +1916,32 @@ namespace LKZ_Rechner
 
         public int GetPK1Gewonnen()
         {
-            int nTmp = 0;
-            nTmp = stSpieler[nAktSpielerIndex].nPK1G;
-            return nTmp;
+            return stSpieler[nAktSpielerIndex].nPK1G;
         }
 
         public int GetPK1Verloren()
         {
-            int nTmp = 0;
-            nTmp = stSpieler[nAktSpielerIndex].nPK1V;
-
-            return nTmp;
+            return stSpieler[nAktSpielerIndex].nPK1V;
         }
 
         public int GetPK2Gewonnen()
         {
-            int nTmp = 0;
-            nTmp = stSpieler[nAktSpielerIndex].nPK2G;
-
-            return nTmp;
+            return stSpieler[nAktSpielerIndex].nPK2G;
         }
 
         public int GetPK2Verloren()
         {
-            int nTmp = 0;
-            nTmp = stSpieler[nAktSpielerIndex].nPK2V;
-
-            return nTmp;
+            return stSpieler[nAktSpielerIndex].nPK2V;
         }
 
         public int GetPK3Gewonnen()
         {
-            int nTmp = 0;
-
-            nTmp = stSpieler[nAktSpielerIndex].nPK3G;
-
-            return nTmp;
+            return stSpieler[nAktSpielerIndex].nPK3G;
         }
 
         public int GetPK3Verloren()
         {
-            int nTmp = 0;
-
-            nTmp = stSpieler[nAktSpielerIndex].nPK3V;
-
-            return nTmp;
+            return stSpieler[nAktSpielerIndex].nPK3V;
         }
 
         public int HasPK1Spiele()
@@ -2021,7 +2000,7 @@ namespace LKZ_Rechner
             }
             else
             {
-                dLKZ = (double)stSpieler[nAktSpielerIndex].nLKZ;
+                dLKZ = stSpieler[nAktSpielerIndex].nLKZ;
 
             }
 
