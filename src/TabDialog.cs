@@ -46,7 +46,7 @@ namespace LKZ_Rechner
 		bool fVerlorenPK2Select;
 		bool fGewonnenPK3Select;
 		bool fVerlorenPK3Select;
-		bool g_fKeyupTimer;
+		bool fKeyupTimer;
 
 		protected override void Dispose(bool disposing)
 		{
@@ -913,7 +913,7 @@ namespace LKZ_Rechner
 		{
 			ePK activePK = GetActiveControl();
 			timerKeyUp.Enabled = false;
-			g_fKeyupTimer = false; 
+			fKeyupTimer = false; 
 			if(m_MainForm.IsAutoCalc() == true)
 			{
 				LKZBerechnung();
@@ -1014,7 +1014,7 @@ namespace LKZ_Rechner
 				}
 
 				// die Berechnung nicht zeitkritisch machen wegen zu vieler NumericUpDown-Änderungen
-				if(g_fKeyupTimer == false)
+				if(fKeyupTimer == false)
 				{
 					bool fSkipBerechnung = false;
 					if(!String.IsNullOrEmpty(strVal))
@@ -1035,7 +1035,7 @@ namespace LKZ_Rechner
 							{
 								timerKeyUp.Interval = 1250;
 								timerKeyUp.Enabled = true;
-								g_fKeyupTimer = true;
+								fKeyupTimer = true;
 								return;
 							}
 						}
